@@ -41,7 +41,6 @@ public GameObject loading;
 
 	if(PlayerPrefs.GetInt("Weapon_"+WeaponNum+"_Available").Equals(1) )
 	{
-		Message.enabled = false;
 		LoadGameWithWeapon(WeaponNum);
 	}
 	else
@@ -67,6 +66,7 @@ public GameObject loading;
 
 public void LoadGameWithWeapon(int WeaponNum){
 
+	Message.enabled = false;
 	DeactivateAll ();
 
 	PlayerPrefs.SetInt("WeaponNum", WeaponNum);
