@@ -19,11 +19,11 @@ public GameObject Music_Player;
 /// <summary>
 /// Saved under "LevelsAvailable", and 0 when that key was never written.
 /// </summary>
-int currLevel = 1;
+int levelsAvailable = 1;
 
 void Start () {
 
-		currLevel =  PlayerPrefs.GetInt("LevelsAvailable");
+		levelsAvailable =  PlayerPrefs.GetInt("LevelsAvailable");
 
 		LockUnlockLevels(1);
 
@@ -39,10 +39,10 @@ void LockUnlockLevels(int levelsOfMap){
 	if(levelsOfMap.Equals(1))
         {
 		// Starts at 1, so the first level of each map is never locked. Button i locks when i >=
-		// currLevel: with currLevel 3, indices 0 to 2 stay open and 3 to 11 lock.
+		// levelsAvailable: with levelsAvailable 3, indices 0 to 2 stay open and 3 to 11 lock.
 		for (int i = 1; i < Level_1_btns.Length; i++) {
 
-			if(i >= currLevel)
+			if(i >= levelsAvailable)
 			{
 
 			Level_1_btns[i].interactable = false;
@@ -56,7 +56,7 @@ void LockUnlockLevels(int levelsOfMap){
         {
 		for (int i = 1; i < Level_2_btns.Length; i++) {
 
-			if(i >= currLevel)
+			if(i >= levelsAvailable)
 			{
 
 				Level_2_btns[i].interactable = false;
@@ -68,7 +68,7 @@ void LockUnlockLevels(int levelsOfMap){
         {
 		for (int i = 1; i < Level_3_btns.Length; i++) {
 
-			if(i >= currLevel)
+			if(i >= levelsAvailable)
 			{
 
 				Level_3_btns[i].interactable = false;
